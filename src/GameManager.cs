@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class GameManager : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	void SpawnPlayer()
+	{
+
+
+
+	}
+}
