@@ -86,6 +86,7 @@ public class MovCamaraSelectLevel : MonoBehaviour {
 	}
 	
 	public void comprar() {
+		AndroidPurchases.PurchaseItem("unlock3");
 	}
 
 	void Start () {
