@@ -11,7 +11,7 @@ using UnityEngine;
 
 public static class Program
 {
-	static void Main()
+	public static void Main()
 	{
 		Host.Reset();
 		string line;
