@@ -25,14 +25,12 @@ namespace UnityEngine
 		internal bool resting;
 		public Vector3 velocity { get; set; }
 		public bool useGravity { get; set; } = true;
-		public float mass { get; set; } = 1;
 		public Vector3 position { get => transform.position; set => transform.position = value; }
 
+		// A mass of 1: a force or an acceleration acts for one fixed step of 0.02 s.
 		public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
 		{
-			if (mode == ForceMode.Force || mode == ForceMode.Impulse) force = force / mass;
-			if (mode == ForceMode.Force || mode == ForceMode.Acceleration) force = force * 0.02f;
-			velocity += force;
+			velocity += mode == ForceMode.Force || mode == ForceMode.Acceleration ? force * 0.02f : force;
 		}
 		public void AddRelativeForce(Vector3 force, ForceMode mode = ForceMode.Force) => AddForce(transform.rotation * force, mode);
 		public void MovePosition(Vector3 position) => this.position = position;
@@ -41,8 +39,6 @@ namespace UnityEngine
 	public class Collision
 	{
 		public Collider collider { get; internal set; }
-		public GameObject gameObject => collider.gameObject;
-		public Transform transform => collider.transform;
 	}
 
 	public struct RaycastHit
