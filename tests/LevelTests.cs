@@ -95,7 +95,7 @@ public class LevelTests : SceneTest
 		Assert.True(Drew("EXIT LEVEL?"));
 	}
 
-	static void PauseButton(int opcion) => Run("object Boton" + opcion, "add Boton" + opcion + " GUITexture", "add Boton" + opcion + " BotonPause opcion=" + opcion);
+	static void PauseButton(int opcion) => Button("Boton" + opcion, "BotonPause", "opcion=" + opcion);
 
 	[Fact]
 	public void PauseMenuResumesClosesTheQuestionRestartsAndExits()

@@ -5,11 +5,6 @@ using Xunit;
 
 public class MenuTests : SceneTest
 {
-	static void Button(string name, string type, string members = "")
-	{
-		Run("object " + name, "add " + name + " GUITexture", "add " + name + " " + type + " " + members);
-	}
-
 	static void SelectLevel()
 	{
 		Run("load SelectLevel2", "add Camara1 AudioSource", "add Camara1 MovCamaraSelectLevel");

@@ -21,6 +21,12 @@ public abstract class SceneTest
 		Assert.DoesNotContain(Host.Events, e => e.StartsWith("exception"));
 	}
 
+	// A GUITexture button with its script.
+	protected static void Button(string name, string type, string members = "")
+	{
+		Run("object " + name, "add " + name + " GUITexture", "add " + name + " " + type + " " + members);
+	}
+
 	protected static GameObject Obj(string name) => Host.Objects.First(o => o.name == name);
 	protected static T Get<T>(string name) => Obj(name).GetComponent<T>();
 	protected static bool Drew(string text) => Host.Drawn.Any(d => d.text == text);
