@@ -98,9 +98,9 @@ public class GUIManagerSelect : MonoBehaviour {
 			GUI.Label (new Rect(0, 2,Screen.width, estrella.height), "LEVEL SELECT");
 
 			if (estrellasNivel1 == 0) {
+				GUI.DrawTexture(new Rect((Screen.width - estrellaGris.width) / 2 - estrellaGris.width - estrellaGris.width / 4,estrellaGris.height * 2 / 3 + 10, estrellaGris.width, estrellaGris.height), estrellaGris);
 				GUI.DrawTexture(new Rect((Screen.width - estrellaGris.width) / 2,estrellaGris.height * 2 / 3 + 10, estrellaGris.width, estrellaGris.height), estrellaGris);
-				GUI.DrawTexture(new Rect((Screen.width - estrellaGris.width) / 2,estrellaGris.height * 2 / 3 + 10, estrellaGris.width, estrellaGris.height), estrellaGris);
-				GUI.DrawTexture(new Rect((Screen.width - estrellaGris.width) / 2,estrellaGris.height * 2 / 3 + 10, estrellaGris.width, estrellaGris.height), estrellaGris);
+				GUI.DrawTexture(new Rect((Screen.width - estrellaGris.width) / 2 + estrellaGris.width + estrellaGris.width / 4,estrellaGris.height * 2 / 3 + 10, estrellaGris.width, estrellaGris.height), estrellaGris);
 			}
 		}
 

@@ -185,7 +185,7 @@ public class LevelTests : SceneTest
 		Assert.True(Get<GUIManagerSelect>("Main Camera").estoyEnNivel);
 		Assert.Equal(1, Get<GUIManagerSelect>("Main Camera").nivel);
 		Assert.True(Drew("LEVEL SELECT"));
-		Assert.True(Drew("estrellaGris"));
+		Assert.Equal(3, Host.Drawn.Where(d => d.text == "estrellaGris").Select(d => d.rect.x).Distinct().Count());
 		Run("frames 60");
 		Assert.False(Get<GUIManagerSelect>("Main Camera").estoyEnNivel);
 		Run("call \"Main Camera\" GUIManagerSelect nivel_completo", "frames 100");
