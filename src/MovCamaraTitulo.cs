@@ -70,14 +70,16 @@ public class MovCamaraTitulo : MonoBehaviour {
 		}
 
 		if (Application.platform != RuntimePlatform.Android && Application.platform != RuntimePlatform.IPhonePlayer) {
-			// On desktop, Jump starts the exit only after the entry fade and only with sound on.
-			// With sound off the key does nothing.
-			if (Input.GetButtonDown ("Jump") && this.entrada != true && sonidoActivo==true) {
+			// On desktop, Jump starts the exit only after the entry fade; the click plays only with
+			// sound on.
+			if (Input.GetButtonDown ("Jump") && this.entrada != true) {
 				this.salida = true;
 				this.visible = false;
-				this.audio.volume = 1;
-				this.audio.clip = this.sonido;
-				this.audio.Play ();
+				if (sonidoActivo==true) {
+					this.audio.volume = 1;
+					this.audio.clip = this.sonido;
+					this.audio.Play ();
+				}
 		}
 		}
 		

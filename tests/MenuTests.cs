@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -44,13 +45,15 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void TitleWithSoundOffStaysSilentAndOnAndroidATouchLeaves()
+	public void TitleWithSoundOffStaysSilentAndLeavesOnJumpOrOnAndroidOnATouch()
 	{
 		Run("pref sonido 0", "platform Android", "add Camara1 AudioSource", "add Camara1 MovCamaraTitulo", "touch 10 10", "frames 40");
 		Assert.Equal(0, Get<AudioSource>("Camara1").volume);
 		Assert.False(Loaded("selectLevel2"));
 		Run("touch 10 10", "frames 40");
 		Assert.True(Loaded("selectLevel2"));
+		Run("load Titulo", "platform WindowsPlayer", "add Camara1 AudioSource", "add Camara1 MovCamaraTitulo", "frames 40", "press Jump", "frames 40");
+		Assert.Equal(2, Host.Events.Count(e => e == "load: selectLevel2"));
 		Assert.DoesNotContain(Host.Events, e => e.StartsWith("play"));
 	}
 
