@@ -122,8 +122,7 @@ public class LevelClear : MonoBehaviour {
 
 		GUI.Label(new Rect(0, Screen.height * 0.35f, Screen.width, 75), "LEVEL " + nivelActual + " CLEAR!");
 
-		// A negative time is shown as 0, but it scores no stars because every band below needs
-		// tiempo >= 0.
+		// A negative time is shown as 0, and scores as 0.
 		if(tiempo >= 0)
 		{
 			GUI.Label(new Rect(0, Screen.height * 0.45f, Screen.width, 75), "TIME LEFT " + tiempo + " SECONDS");
@@ -134,10 +133,10 @@ public class LevelClear : MonoBehaviour {
 		}
 
 		// Reset on each call so the count saved at the end matches the stars drawn on the last
-		// frame. Bands: 0-4 s gives 1 star, 5-9 s gives 2, 10 s or more gives 3.
+		// frame. Bands: below 5 s gives 1 star, 5-9 s gives 2, 10 s or more gives 3.
 		estrellas = 0;
 
-		if(tiempo >= 0 && tiempo < 5)
+		if(tiempo < 5)
 		{
 			// Three squares one size apart plus a quarter-size gap, centred on posCuadro1.
 			GUI.DrawTexture(new Rect(posCuadro1 - tamanyoCuadro - (tamanyoCuadro / 4), Screen.height * 0.65f, tamanyoCuadro, tamanyoCuadro), cuadro);
