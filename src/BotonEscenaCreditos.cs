@@ -57,10 +57,12 @@ public class BotonEscenaCreditos : MonoBehaviour
 		
 		myTexture.pixelInset= new Rect((Screen.width*posXRelativa)-anchura+2,Screen.height*posYRelativa-altura/2-2,anchura,altura);
 		pulsado=true;
-		// The click plays here whatever the "sonido" setting is.
-		audio.volume=1;
-		audio.clip = sonido;
-		audio.Play();
+		if(PlayerPrefs.GetInt("sonido",1)==1)
+		{
+			audio.volume=1;
+			audio.clip = sonido;
+			audio.Play();
+		}
 		
 		
     }
