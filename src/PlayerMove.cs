@@ -414,11 +414,9 @@ public class PlayerMove : MonoBehaviour {
 			airPressTime = Time.time;
 		}
         //Here, we're checking to see if we can jump.
-		if(grounded && slope < slopeLimit){
-
 			if(Application.platform != RuntimePlatform.Android && Application.platform != RuntimePlatform.IPhonePlayer) {
 
-				if (Input.GetButtonDown("Jump"))
+				if (Input.GetButtonDown("Jump") && grounded && slope < slopeLimit)
 				{
 					
 					Jump (jumpForce);
@@ -461,7 +459,7 @@ public class PlayerMove : MonoBehaviour {
                 
                 }
                 
-			}else {
+			}else if(grounded && slope < slopeLimit) {
 				if(Input.touchCount > 0 )
 				{
 					for (int i = 0; i < Input.touchCount; i++)
@@ -482,7 +480,6 @@ public class PlayerMove : MonoBehaviour {
 					}
 				}
 			}
-		}
 	}
 
 	//Jump, simple as can be, but it calls an audio effect when we jump.
