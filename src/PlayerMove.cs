@@ -60,6 +60,7 @@ public class PlayerMove : MonoBehaviour {
     private EnemyAI enemyAI;
     private DealDamage dealDamage;
     private float tiempoFinAtaque;
+    private bool saltoVolar;
     GUIManager myGUI;
 	
 	void Awake () {
@@ -126,6 +127,11 @@ public class PlayerMove : MonoBehaviour {
         grounded = IsGrounded();
         //We need to manage our jump "animation"
         JumpCalculations();
+        //Button presses last one frame, so the flying jump is read here and carried out in the next physics step.
+        if (Input.GetButtonDown("Jump") && volar)
+        {
+            saltoVolar = true;
+        }
         //Determine our current acceleration, decleration and rotate speed, based on whether we're grounded or not.
         curAccel = (grounded) ? accel : airAccel;
         curDecel = (grounded) ? decel : airDecel;
@@ -319,8 +325,9 @@ public class PlayerMove : MonoBehaviour {
             rigidbody.AddForce(slopeSlide, ForceMode.Force);
         }
 
-        if (Input.GetButtonDown("Jump") && volar)
+        if (saltoVolar)
         {
+            saltoVolar = false;
             //jump
             direction = Vector3.up * 5;
             moveDirection = transform.position + direction;
