@@ -75,6 +75,7 @@ public class BotonEscena : MonoBehaviour
 		pulsado=false;
 		
 		// Only flags the camera; the camera controller does the scene change.
+		camaraselect.entrada=false;
 		camaraselect.salida=true;
 		camaraselect.escena=escena;
 		

@@ -71,7 +71,8 @@ public class BotonEscenaCreditos : MonoBehaviour
     {
 		pulsado=false;
 		
-		// Release only hands the target scene to the camera, which does the switch.
+		// Release ends the fade-in and hands the target scene to the camera, which does the switch.
+		camaraselect.entrada=false;
 		camaraselect.salida=true;
 		camaraselect.escena=escena;
 		

@@ -125,6 +125,7 @@ public class BotonEscenaPurchase : MonoBehaviour
 		// unlocked; a locked level does nothing on release.
 		if(nivel==-1)
 		{
+			camaraselect.entrada=false;
 			camaraselect.salida=true;
 			camaraselect.escena=escena;
 		}

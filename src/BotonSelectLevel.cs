@@ -120,6 +120,7 @@ public class BotonSelectLevel : MonoBehaviour
 		// -1 leaves for escena. -2 calls comprar and then returns to "Titulo".
 		if(nivel==-1)
 		{
+			camaraselect.entrada=false;
 			camaraselect.salida=true;
 			camaraselect.escena=escena;
 		}

@@ -17,7 +17,7 @@ public class MovCamaraCreditos: MonoBehaviour {
 	public GUISkin skin;
 	private bool visible;
 	
-	private bool entrada = true;
+	public bool entrada = true;
 	private float alphaValue = 1;
 	private AudioSource gmMus;
 	private int isonidoActivo;

@@ -112,7 +112,7 @@ public class MenuTests : SceneTest
 		Assert.True(Loaded("LevelInfo"));
 		SelectLevel();
 		Button("Volver", "BotonSelectLevel", "nivel=-1 escena=Titulo");
-		Run("frames 40", "click Volver", "frames 40");
+		Run("frames 5", "click Volver", "frames 40");
 		Assert.True(Loaded("Titulo"));
 	}
 
@@ -133,7 +133,7 @@ public class MenuTests : SceneTest
 	{
 		SelectLevel();
 		Button("Ajustes", "BotonEscena", "escena=Settings");
-		Run("frames 40", "click Ajustes");
+		Run("frames 5", "click Ajustes");
 		Assert.Contains("play: sonido on Ajustes", Host.Events);
 		Run("frames 40");
 		Assert.True(Loaded("Settings"));
@@ -229,7 +229,7 @@ public class MenuTests : SceneTest
 		Run("frames 10");
 		Assert.Equal(-1, Get<MovCamaraCreditos>("Camara1").sentido);
 		Assert.True(Obj("Camara1").transform.position.x < 100.95f);
-		Run("frames 30", "click Volver");
+		Run("click Volver");
 		Assert.Contains("play: sonido on Volver", Host.Events);
 		Run("frames 40");
 		Assert.True(Loaded("Titulo"));
@@ -260,7 +260,7 @@ public class MenuTests : SceneTest
 	{
 		Run("load Purchase", "object Buy", "add Camara1 AudioSource", "add Camara1 MovCamaraPurchase botonBuy=Buy");
 		Button("Boton", "BotonEscenaPurchase", members);
-		Run("frames 40", "click Boton", "frames 40");
+		Run("frames 5", "click Boton", "frames 40");
 	}
 
 	[Fact]
