@@ -122,7 +122,7 @@ public class LevelClear : MonoBehaviour {
 
 		GUI.Label(new Rect(0, Screen.height * 0.35f, Screen.width, 75), "LEVEL " + nivelActual + " CLEAR!");
 
-		// A negative time is shown as 0, and scores as 0.
+		// A negative time is shown as 0 and scores like 0: one star for completing.
 		if(tiempo >= 0)
 		{
 			GUI.Label(new Rect(0, Screen.height * 0.45f, Screen.width, 75), "TIME LEFT " + tiempo + " SECONDS");
