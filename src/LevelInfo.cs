@@ -51,7 +51,7 @@ public class LevelInfo : MonoBehaviour {
 		myResolutionY = Screen.height;
 
 		tamanyoCuadro = myResolutionX * 0.03f;
-		posCuadro1 = ((int)Screen.width - (int)tamanyoCuadro) / 2;
+		posCuadro1 = (Screen.width - (int)tamanyoCuadro) / 2;
 	}
 	
 	void Update () {
@@ -66,7 +66,7 @@ public class LevelInfo : MonoBehaviour {
 		
 		tamanyoCuadro = myResolutionX * 0.03f;
 		
-		posCuadro1 = ((int)Screen.width - (int)tamanyoCuadro) / 2;
+		posCuadro1 = (Screen.width - (int)tamanyoCuadro) / 2;
 
 		// Row positions and the label offset desp are set per width band, and from 1250 up every
 		// band uses the same values. Example: width 800 and height 480 give inicioy 48 and rows at

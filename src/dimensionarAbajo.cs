@@ -13,6 +13,6 @@ public class dimensionarAbajo : MonoBehaviour {
     void Start()
     {
         // Bottom bar: full width, a tenth of the screen high, drawn downward from that height.
-        myTexture.pixelInset = new Rect(0.0f, Screen.height / 10, (int)Screen.width, -Screen.height / 10);
+        myTexture.pixelInset = new Rect(0.0f, Screen.height / 10, Screen.width, -Screen.height / 10);
     }
 }

@@ -14,7 +14,7 @@ public class dimensionarArriba : MonoBehaviour {
     void Start()
     {
         // Top bar: starts at the screen top with negative height, covering the top tenth.
-        myTexture.pixelInset = new Rect(0.0f, Screen.height, (int)Screen.width, -Screen.height / 10);
+        myTexture.pixelInset = new Rect(0.0f, Screen.height, Screen.width, -Screen.height / 10);
     }
     
 }
