@@ -348,7 +348,7 @@ public class PlayerMove : MonoBehaviour {
 		{
             if (rigidbody.velocity.magnitude < 2)
             {
-                rigidbody.velocity = new Vector3(0,0,0);
+                rigidbody.velocity = Vector3.zero;
             }
 		}
 	}
