@@ -126,7 +126,7 @@ public static class Commands
 		var o = FindObject(Arg(args, 0));
 		var type = FindType(Arg(args, 1));
 		if (type == typeof(GameObject)) return o;
-		return (object)o.GetComponent(type) ?? throw new ArgumentException(args[0] + " has no " + args[1]);
+		return o.GetComponent(type) ?? throw new ArgumentException(args[0] + " has no " + args[1]);
 	}
 
 	static IEnumerable<(string, string)> Pairs(IEnumerable<string> words)
