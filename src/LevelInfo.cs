@@ -44,7 +44,7 @@ public class LevelInfo : MonoBehaviour {
 		nivelActual = PlayerPrefs.GetInt("NivelActual", 1);
 		Debug.Log("Info " + nivelActual);
 
-		// Both this and the value set in Start are overwritten every OnGUI call.
+		// This and the values set below are overwritten on every OnGUI call.
 		anchuraLetras = Screen.height / 7;
 
 		myResolutionX = Screen.width;

@@ -63,7 +63,7 @@ public class MovCamaraCreditos: MonoBehaviour {
 		if(entrada) {
 			if(sonidoActivo)
 			{
-				// The volume rises only while the black overlay fades in, so music stays silent
+				// The volume rises only while the black overlay fades out, so music stays silent
 				// when sound is turned off.
 				gmMus.volume += 0.1f;
 			}
