@@ -87,8 +87,8 @@ namespace UnityEngine
 
 	public sealed class Transform : Component, IEnumerable
 	{
-		Vector3 local;
-		Transform up;
+		Vector3 localPosition;
+		Transform parentTransform;
 		readonly List<Transform> children = new List<Transform>();
 
 		public Vector3 localScale { get; set; } = Vector3.one;
@@ -97,18 +97,18 @@ namespace UnityEngine
 		// Children follow their parent's position (rotation and scale aside).
 		public Vector3 position
 		{
-			get => up == null ? local : up.position + local;
-			set => local = up == null ? value : value - up.position;
+			get => parentTransform == null ? localPosition : parentTransform.position + localPosition;
+			set => localPosition = parentTransform == null ? value : value - parentTransform.position;
 		}
 		// Keeps the world position, as Unity's parent setter does.
 		public Transform parent
 		{
-			get => up;
+			get => parentTransform;
 			set
 			{
 				var p = position;
-				up?.children.Remove(this);
-				up = value;
+				parentTransform?.children.Remove(this);
+				parentTransform = value;
 				value?.children.Add(this);
 				position = p;
 			}
